@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class w37key : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	void OnTriggerEnter2D(Collider2D other){
+		if(other.name=="Player"){
+			other.GetComponent<w37player>().getKey();
+			gameObject.SetActive(false);
+		}
+	}
+}
