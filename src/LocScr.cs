@@ -37,13 +37,13 @@ public class LocScr
     {
         if (isLeft)
         {
-            if (index > forL)
+            if (index >= forL)
                 return (-1);
             return (masL[index]);
         }
         else
         {
-            if (index > forR)
+            if (index >= forR)
                 return (-1);
             return (masR[index]);
         }

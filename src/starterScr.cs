@@ -1,6 +1,7 @@
 /*
  * Boot scene: picks the language (the saved choice, else Russian when the system language is
- * Russian, else English), caps the frame rate at 60 and loads the menu, scene 1.
+ * Russian, else English), puts the saved sound and music settings back (on by default), caps the
+ * frame rate at 60 and loads the menu, scene 1.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,6 +27,8 @@ public class starterScr : MonoBehaviour
         {
             lang = PlayerPrefs.GetInt("lang", 0);
         }
+        LocScr.sound = PlayerPrefs.GetInt("sound", 1);
+        LocScr.music = PlayerPrefs.GetInt("music", 1);
 
         // Frame-counting animations such as buttonAnim run at a speed tied to this rate.
         Application.targetFrameRate = 60;

@@ -8,7 +8,7 @@ public class w37key : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D other){
 		if(other.name=="Player"){
-			other.GetComponent<w37player>().getKey();
+			other.GetComponent<PlayerScr>().getKey();
 			gameObject.SetActive(false);
 		}
 	}

@@ -1,6 +1,11 @@
+/*
+ * The hero: walks left and right facing his way, stops, jumps only from the ground, carries the
+ * key and restarts at a position; isBlock takes control away. worldScr's buttons and the
+ * keyboard's A, D and W drive him.
+ */
 using UnityEngine;
 
-public class w37player : MonoBehaviour {
+public class PlayerScr : MonoBehaviour {
 	bool m_FacingRight = true;
 	public float speed;
 	public float jumpPower;
@@ -77,6 +82,12 @@ public class w37player : MonoBehaviour {
 	}
 	public bool isKey(){
 		return key;
+	}
+	public Vector3 getPos(){
+		return tr.position;
+	}
+	public bool getm_FacingRight(){
+		return m_FacingRight;
 	}
 	bool isW;
 	void keyboardMove(){
