@@ -217,7 +217,7 @@ public class levelSlide : MonoBehaviour
                     {
                         return;
                     }
-                    if (st == -3 && xx > mv.x)
+                    if (st == -4 && xx > mv.x)
                     {
                         return;
                     }
