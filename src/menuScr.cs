@@ -209,8 +209,9 @@ public class menuScr : MonoBehaviour
 
     public void clkYesSure()
     {
-        // Erases progress and sets nowLevel to 1, so Start then loads scene 2, the first level.
-        PlayerPrefs.SetInt("level", 0);
+        // Erases progress, as if none was ever saved, and sets nowLevel to 1, so Start then loads
+        // scene 2, the first level, in this run and after the next boot.
+        PlayerPrefs.DeleteKey("level");
         LocScr.nowLevel = 1;
         sureAsk.SetActive(false);
         clkBack();

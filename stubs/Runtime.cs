@@ -73,6 +73,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int v) ? v : defaultValue;
         public static void SetInt(string key, int value) => ints[key] = value;
+        public static void DeleteKey(string key) => ints.Remove(key);
     }
 }
 

@@ -148,8 +148,11 @@ public class BootMenuTests : Base
         Assert.Equal(6, PlayerPrefs.GetInt("level", 1));
         m.ms.clkErase();
         m.ms.clkYesSure();
-        Assert.Equal(0, PlayerPrefs.GetInt("level", 1));
         Assert.True(m.menu.activeSelf);
+        m.ms.clkStart();
+        Assert.Equal(2, Host.scene);
+        reboot();
+        Assert.Equal(m.ms.startEng, m.start.sprites);
         m.ms.clkStart();
         Assert.Equal(2, Host.scene);
     }
