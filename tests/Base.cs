@@ -34,6 +34,23 @@ public abstract class Base
 
     protected static void send(GameObject g, string message, object arg = null) => g.SendMessage(message, arg);
 
+    protected Level L;
+
+    /// <summary>Level n with script T on an object of room 1, its refresher where it is one;
+    /// w wires it before the scene wakes.</summary>
+    protected T lv<T>(int n, Action<T> w = null) where T : Component
+    {
+        T c = null;
+        Scenes.level(n, x =>
+        {
+            L = x;
+            c = Scenes.make("o", x.room1).AddComponent<T>();
+            if (c is refresher r) x.ws.refr = r;
+            w?.Invoke(c);
+        });
+        return c;
+    }
+
     /// <summary>The boot scene with its persistent objects, stepped into the menu.</summary>
     protected static void boot()
     {

@@ -11,15 +11,6 @@ using static Xunit.Assert;
 
 public class MechanicsTests : Base
 {
-    Level L;
-
-    T lv<T>(int n, Action<T> w = null) where T : Component
-    {
-        T c = null;
-        level(n, x => { L = x; c = add<T>(make("o", x.room1)); w?.Invoke(c); });
-        return c;
-    }
-
     GameObject go(float x = 0, float y = 0) => make("o", L.root, x, y);
     Collider2D H => L.hero.GetComponent<Collider2D>();
     void hero(float x, float y = 0) => L.hero.transform.position = new Vector3(x, y);
