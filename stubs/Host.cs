@@ -70,7 +70,11 @@ namespace StandIn
         /// and the outside world back as at start.</summary>
         public static void reset()
         {
-            foreach (var o in Engine.objects) o.destroyed = true;
+            foreach (var o in Engine.objects)
+            {
+                o.destroyed = true;
+                foreach (var c in o.components) c.destroyed = true;
+            }
             Engine.objects.Clear();
             Engine.invokes.Clear();
             PlayerPrefs.ints.Clear();
