@@ -1,7 +1,8 @@
 /*
  * The ads, from the boot scene on and kept across scene loads; a second copy removes itself. It
  * sets up the ad service once. A hint ad is rewarded: finished, the level's help shows; skipped,
- * help text 71; failed or not ready, worldScr.sorryHelp. The interstitial rewards nothing.
+ * the help panel shows text 71; failed or not ready, it shows worldScr.sorryHelp's text 70.
+ * The interstitial rewards nothing.
  */
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -29,6 +30,7 @@ public class MyAdsScr : MonoBehaviour
     {
         if (!Advertisement.IsReady("rewardedVideo"))
         {
+            worldScr.instance.help.SetActive(true);
             worldScr.instance.sorryHelp();
             return;
         }
@@ -43,10 +45,12 @@ public class MyAdsScr : MonoBehaviour
         }
         else if (result == ShowResult.Skipped)
         {
+            worldScr.instance.help.SetActive(true);
             worldScr.instance.helpText.text = LocScr.getHelpText(71);
         }
         else
         {
+            worldScr.instance.help.SetActive(true);
             worldScr.instance.sorryHelp();
         }
     }

@@ -104,7 +104,7 @@ public class levelSlide : MonoBehaviour
                     }
                     else
                     {
-                        if (vec.x > st * w4)
+                        if (vec.x >= st * w4)
                         {
                             vec.x = st * w4;
                             block = false;

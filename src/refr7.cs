@@ -25,6 +25,7 @@ public class refr7 : refresher {
 		i = 0;
 		window.sprite = s1;
 		isShow = false;
+		doit.SetActive (false);
 	}
 	
 	void OnMouseDown() {

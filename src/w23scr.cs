@@ -38,6 +38,7 @@ public class w23scr : refresher {
 	}
 	public override void refresh(){
 		cou=15;
+		text.text=cou.ToString();
 		for(int g=0;g<15;g++){
 			if(al[g]!=null){
 				Destroy(al[g]);

@@ -9,7 +9,8 @@ public class w36checker : MonoBehaviour
 {
     public bool isTop;
     /// <summary>
-    /// These are static, so all checkpoints share them, and this class never resets them.
+    /// These are static, so all checkpoints share them; w36scr resets them when it wakes and on
+    /// refresh.
     /// </summary>
     public static bool fail;
     public static int isc = 0;

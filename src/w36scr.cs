@@ -10,6 +10,8 @@ public class w36scr : refresher {
 	public GameObject go3;
 	void Awake () {
 		vec=tr.position;
+		w36checker.isc=0;
+		w36checker.fail=false;
 	}
 
 	// Update is called once per frame

@@ -246,6 +246,10 @@ public class BootMenuTests : Base
         Host.steps(60);
         swipe(1000, 800);
         Assert.Equal(-7680, m.slide.transform.localPosition.x);
+        swipe(800, 950);
+        Assert.Equal(-7680, m.slide.transform.localPosition.x);
+        swipe(500, 1000);
+        Assert.Equal(-5760, m.slide.transform.localPosition.x);
     }
 
     [Fact]

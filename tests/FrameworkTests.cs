@@ -112,9 +112,17 @@ public class FrameworkTests : Base
         }
         Assert.Equal(2, Host.adsShown.Count);
         l.ws.clkOk();
+        PlayerPrefs.SetInt("ask", 1);
+        Host.adReady = true;
+        Host.adResult = ShowResult.Failed;
+        l.ws.clkHint();
+        Assert.True(l.help.activeSelf);
+        Assert.Equal(LocScr.getHelpText(70), l.helpText.text);
+        l.ws.clkOk();
+        Assert.Equal(1f, Time.timeScale);
         PlayerPrefs.SetInt("noads", 1);
         l.ws.clkHint();
-        Assert.Equal(2, Host.adsShown.Count);
+        Assert.Equal(3, Host.adsShown.Count);
         Assert.True(l.help.activeSelf);
         Assert.True(l.skip.activeSelf);
         Assert.Equal(LocScr.getHelpText(9), l.helpText.text);

@@ -94,12 +94,15 @@ public class Mechanics2Tests : Base
     [Fact]
     public void w36ThreeRightPassesFinishElseReset()
     {
-        var f = lv<w36scr>(35, s => { s.tex = add<TextMesh>(s.gameObject); s.tr = L.hero.transform; GameObject c(bool t) { var k = add<w36checker>(make("c", L.room1)); k.isTop = t; k.player = s.tr; return k.gameObject; } s.go1 = c(true); s.go2 = c(false); s.go3 = c(true); });
+        w36scr f = null;
+        sceneLoaded = i => f = lv<w36scr>(35, s => { s.tex = add<TextMesh>(s.gameObject); s.tr = L.hero.transform; GameObject c(bool t) { var k = add<w36checker>(make("c", L.room1)); k.isTop = t; k.player = s.tr; return k.gameObject; } s.go1 = c(true); s.go2 = c(false); s.go3 = c(true); });
+        SceneManager.LoadScene(37);
         void at(GameObject g, float y) { hero(0, y); send(g, "OnTriggerStay2D", L.hero.GetComponent<Collider2D>()); }
         S(); at(f.go1, 1); Equal(1, w36checker.isc); False(A(f.go1));
         L.ws.die(); Equal(0, w36checker.isc); True(A(f.go1));
         at(f.go1, -1); at(f.go2, -1); at(f.go3, 1); L.key.SetActive(false); at(f.gameObject, 0);
         Equal(LocScr.getText(166), f.tex.text); True(A(L.key) && A(f.go3)); Equal(-6, hp.x);
+        S(); at(f.go1, 1); L.ws.clkRestart();
         S(); at(f.go1, 1); at(f.go2, -1); at(f.go3, 1); at(f.gameObject, 0); Equal(38, Host.scene);
     }
 

@@ -211,7 +211,7 @@ public class MechanicsTests : Base
         send(w, "OnMouseDown"); step(); Same(r.s4, r.window.sprite); True(r.doit.activeSelf && r.aus.isPlaying);
         r.aus.Stop(); send(w, "OnMouseDown"); False(r.aus.isPlaying); Same(r.s4, r.window.sprite);
         hero(0); step(); False(r.doit.activeSelf);
-        die(r); Same(r.s1, r.window.sprite);
+        hero(3); step(); die(r); Same(r.s1, r.window.sprite); False(r.doit.activeSelf);
         hero(3); step(); False(r.doit.activeSelf);
     }
 
@@ -270,8 +270,7 @@ public class MechanicsTests : Base
         L.ws.switchRoom(Vector2.zero); Equal("15", w.text.text);
         for (int i = 0; i < 17; i++) { mouse(new Vector2(i > 0 ? 960 : 1200, 510), true); step(); mouse(false); step(); }
         Equal("0", w.text.text); Equal(15, w.transform.childCount);
-        die(w); Equal(0, w.transform.childCount);
-        L.ws.switchRoom(Vector2.zero); Equal("15", w.text.text);
+        die(w); Equal(0, w.transform.childCount); Equal("15", w.text.text);
     }
 
     [Fact]
