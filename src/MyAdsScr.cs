@@ -1,8 +1,8 @@
 /*
  * The ads, from the boot scene on and kept across scene loads; a second copy removes itself. It
- * sets up the ad service once. A hint ad is rewarded: finished, the level's help shows; skipped,
- * the help panel shows text 71; failed or not ready, it shows worldScr.sorryHelp's text 70.
- * The interstitial rewards nothing.
+ * sets up the ad service once. A hint ad always ends on the help panel: finished, with the level's
+ * help; skipped, with text 71; failed or not ready, with worldScr.sorryHelp's text 70. The
+ * interstitial rewards nothing.
  */
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -30,8 +30,7 @@ public class MyAdsScr : MonoBehaviour
     {
         if (!Advertisement.IsReady("rewardedVideo"))
         {
-            worldScr.instance.help.SetActive(true);
-            worldScr.instance.sorryHelp();
+            hintResult(ShowResult.Failed);
             return;
         }
         Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = hintResult });
@@ -39,18 +38,17 @@ public class MyAdsScr : MonoBehaviour
 
     private void hintResult(ShowResult result)
     {
+        worldScr.instance.help.SetActive(true);
         if (result == ShowResult.Finished)
         {
             worldScr.instance.showHelp();
         }
         else if (result == ShowResult.Skipped)
         {
-            worldScr.instance.help.SetActive(true);
             worldScr.instance.helpText.text = LocScr.getHelpText(71);
         }
         else
         {
-            worldScr.instance.help.SetActive(true);
             worldScr.instance.sorryHelp();
         }
     }
