@@ -97,7 +97,7 @@ public class levelSlide : MonoBehaviour
 
                 if (flag == true)
                 {
-                    if (vec.x < st * w4)
+                    if (vec.x > st * w4)
                     {
                         vec.x = st * w4;
                         block = false;

@@ -1,7 +1,7 @@
 /*
  * Level finish check and reset. Once tr1 passes x 16.5, the level ends if tr2 is past x 16;
- * otherwise a check five seconds later kills the hero if tr2 is still below 15.5. Refresh clears
- * both flags so these can fire again.
+ * otherwise a check five seconds later kills the hero if tr2 is still below 15.5. Refresh cancels
+ * a pending check and clears both flags so these can fire again.
  */
 using UnityEngine;
 
@@ -37,6 +37,7 @@ public class refr10 : refresher {
 	}
 
 	public override void refresh() {
+		CancelInvoke ();
 		flag = false;
 		flag2 = false;
 		w10.refresh ();

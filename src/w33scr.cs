@@ -79,6 +79,7 @@ public class w33scr : refresher {
 		}
 	}
 	public override void refresh(){
+		CancelInvoke();
 		sr.sprite=sprs[0];
 		sr2.sprite=sprs2[0];
 		flag=0;

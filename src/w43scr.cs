@@ -73,7 +73,7 @@ public class w43scr : MonoBehaviour
                 }
                 Camera.main.orthographicSize = shelf;
             }
-            else
+            else if (dist1 > dist2)
             {
                 shelf -= speed;
                 if (shelf >= needSize)

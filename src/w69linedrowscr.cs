@@ -2,10 +2,10 @@
  * Lets the player draw a physical line with one finger. A touch that starts away from the notPaint
  * layers creates a lineBody holder with a boll marker and a child line whose LineRenderer records
  * the stroke. While the finger drags, every step longer than minLineLength adds a vertex and
- * CircleCollider2D pieces to the holder. The stroke closes on release, on touching a notPaint
- * collider, or after a frame longer than 0.25 s. Closing adds a final vertex, clears the holder's
- * Rigidbody2D constraints so physics can move it, and adds the holder to gos. startTouch, count,
- * lastPos, lr and newLineBody carry the stroke from frame to frame.
+ * CircleCollider2D pieces to the holder. The stroke closes on release or cancel, on touching a
+ * notPaint collider, or after a frame longer than 0.25 s. Closing adds a final vertex, clears the
+ * holder's Rigidbody2D constraints so physics can move it, and adds the holder to gos. startTouch,
+ * count, lastPos, lr and newLineBody carry the stroke from frame to frame.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -126,7 +126,7 @@ public class w69linedrowscr : MonoBehaviour
 		
 			// After this closes the stroke, startTouch is false, so the drag step below is skipped
 			// in the same frame.
-			if(startTouch&&touch.phase==TouchPhase.Ended)
+			if(startTouch&&(touch.phase==TouchPhase.Ended||touch.phase==TouchPhase.Canceled))
 			{
 			newLineBody.GetComponent<Rigidbody2D>().constraints=0;	
 			startTouch=false;

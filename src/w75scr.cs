@@ -27,7 +27,7 @@ public class w75scr : MonoBehaviour
 			}
 			if(state==-1)
 			{
-				worldScr.instance.upRight();
+				worldScr.instance.upLeft();
 				state=0;
 			}
 			
@@ -41,7 +41,7 @@ public class w75scr : MonoBehaviour
 			}
 			if(state==1)
 			{
-				worldScr.instance.upLeft();
+				worldScr.instance.upRight();
 				state=0;
 			}
 		}

@@ -193,14 +193,14 @@ public class BootMenuTests : Base
         Assert.Equal(4, Host.scene);
     }
 
-    void swipe(float from, float to)
+    void swipe(float from, float to, int settle = 150)
     {
         Host.mouse(new Vector2(from, 500), true);
         Host.step();
         Host.mouse(new Vector2(to, 500), true);
         Host.step();
         Host.mouse(false);
-        Host.steps(150);
+        Host.steps(settle);
     }
 
     [Fact]
@@ -235,6 +235,10 @@ public class BootMenuTests : Base
         m.ms.clkLevel();
         var s = m.slide.GetComponent<levelSlide>();
         swipe(500, 700);
+        Assert.Equal(0, m.slide.transform.localPosition.x);
+        swipe(700, 500, 2);
+        Assert.Equal(-150, m.slide.transform.localPosition.x, 3);
+        Host.steps(10);
         Assert.Equal(0, m.slide.transform.localPosition.x);
         s.clkRight();
         s.clkRight();

@@ -254,7 +254,8 @@ public class FrameworkTests : Base
         world9 w9 = null;
         var l = lv(9, m => w9 = Scenes.add<world9>(Scenes.make("w9", m.root)));
         world10 g = null;
-        Host.sceneLoaded = i => Scenes.level(10, m =>
+        Level l10 = null;
+        Host.sceneLoaded = i => l10 = Scenes.level(10, m =>
         {
             var o = Scenes.make("guest", m.root, -6, 0);
             Scenes.add<Rigidbody2D>(o);
@@ -262,6 +263,11 @@ public class FrameworkTests : Base
             g = Scenes.add<world10>(o);
             g.speed = 5;
             g.m_GroundCheck = Scenes.make("gc", o, 0, -0.55f).transform;
+            var r = Scenes.add<refr10>(Scenes.make("r", m.root));
+            r.w10 = g;
+            r.tr1 = m.hero.transform;
+            r.tr2 = o.transform;
+            m.ws.refr = r;
         });
         Host.steps(59);
         w9.dRight();
@@ -277,5 +283,11 @@ public class FrameworkTests : Base
             Assert.Equal(1f, g.transform.localScale.x);
             Host.steps(30);
         }
+        // The hero finishes ahead of the guest, then dies: the reset cancels the pending check.
+        l10.hero.transform.position = new Vector3(17, 0, 0);
+        Host.steps(60);
+        l10.ws.die();
+        Host.steps(300);
+        Assert.Equal(17f, l10.corpse.transform.position.x);
     }
 }
