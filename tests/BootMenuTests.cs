@@ -1,4 +1,4 @@
-// Boot, menu and settings (J1 to J13) and the faults their rules rest on.
+// Boot, menu and settings, and the faults their rules rest on.
 using System.Linq;
 using StandIn;
 using UnityEngine;

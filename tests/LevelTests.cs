@@ -1,4 +1,4 @@
-// Level framework: titles, hero moves, key and door, death, portals and rooms, level exit (J14..J19).
+// Level framework: titles, hero moves, key and door, death, portals and rooms, level exit.
 using StandIn;
 using UnityEngine;
 using UnityEngine.SceneManagement;

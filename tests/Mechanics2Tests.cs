@@ -1,4 +1,4 @@
-// Level mechanics J45..J66, each driven in the level scene that holds its script.
+// Level mechanics, second part, each driven in the level scene that holds its script.
 using System;
 using System.Linq;
 using StandIn;

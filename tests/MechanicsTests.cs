@@ -1,4 +1,4 @@
-// Level mechanics J24..J44 (J34 aside), each in a level scene, driven from its start.
+// Level mechanics, first part, each in a level scene, driven from its start.
 using System;
 using System.Linq;
 using UnityEngine;
