@@ -26,6 +26,6 @@ public class boll1Scr : MonoBehaviour {
     {
             // Converts the Atan2 angle to degrees and subtracts 90 so that up faces tr2: a target
             // straight above gives 90 - 90 = 0.
-            tr.rotation = Quaternion.Euler(new Vector3(0, 0, -90 + 57.29578f * Mathf.Atan2(tr2.position.y - tr.position.y, tr2.position.x - tr.position.x)));
+            tr.rotation = Quaternion.Euler(new Vector3(0, 0, -90 + Mathf.Rad2Deg * Mathf.Atan2(tr2.position.y - tr.position.y, tr2.position.x - tr.position.x)));
     }
 }
