@@ -26,7 +26,7 @@ public class w23scr : refresher {
 								cou--;
 								
 								text.text=cou.ToString();
-								al[14-cou]=Instantiate(block,vec,Quaternion.identity) as GameObject;
+								al[14-cou]=Instantiate(block,vec,Quaternion.identity);
 								al[14-cou].transform.parent=transform;
 								
 							}

@@ -108,11 +108,11 @@ public class w69linedrowscr : MonoBehaviour
         // A new stroke starts only on the first frame of a touch and only away from notPaint.
         if (touch.phase == TouchPhase.Began&&c==null)
         {                
-		newLineBody = Instantiate (lineBody) as GameObject;
+		newLineBody = Instantiate (lineBody);
 		GameObject go1=Instantiate(boll,dotPos,Quaternion.identity);
 		go1.transform.parent=newLineBody.transform;							        
 		        
-        linePart = Instantiate (line, Vector3.zero, Quaternion.identity)as GameObject;
+        linePart = Instantiate (line, Vector3.zero, Quaternion.identity);
 		linePart.transform.parent=newLineBody.transform;
 		pc2d=linePart.GetComponent<PolygonCollider2D>();	
 		lr = linePart.GetComponent<LineRenderer>();

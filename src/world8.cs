@@ -146,7 +146,7 @@ public class world8 : MonoBehaviour
         {
             if (hero2.activeInHierarchy)
             {
-                rb.velocity = new Vector2((float)Mathf.Cos(Mathf.Deg2Rad*ang) * 10, (float)Mathf.Sin(Mathf.Deg2Rad * ang) * 10);
+                rb.velocity = new Vector2(Mathf.Cos(Mathf.Deg2Rad*ang) * 10, Mathf.Sin(Mathf.Deg2Rad * ang) * 10);
             }
         }
         else
