@@ -21,7 +21,6 @@ public class levelSlide : MonoBehaviour
     private float speed = 3000f;
     private float dx = 100f;
     private Vector3 vec;
-    private Vector3 vec2;
     private Vector3 ivec;
     private Transform rt;
     private Transform rt2;
@@ -37,9 +36,6 @@ public class levelSlide : MonoBehaviour
     {
         rt = GetComponent<RectTransform>();
         rt2 = image.GetComponent<RectTransform>();
-        vec = rt.localPosition;
-        vec2 = rt.localPosition;
-        rt.localPosition = vec;
         vec = transform.localPosition;
         vec.x = 0;
         ivec = rt2.localPosition;

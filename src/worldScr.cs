@@ -64,7 +64,6 @@ public class worldScr : MonoBehaviour
 
     void Awake()
     {
-        instance = null;
         instance = this;
         // Hint dialogs set timeScale to 0, and timeScale persists across scene loads, so every
         // level starts unpaused.
@@ -514,15 +513,13 @@ public class worldScr : MonoBehaviour
 
     public void showHelp()
     {
+        help.SetActive(true);
+        PlayerPrefs.SetInt("ask", 1);
+        if (level != 79)
         {
-            help.SetActive(true);
-            PlayerPrefs.SetInt("ask", 1);
-            if (level != 79)
-            {
-                skipButton.SetActive(true);
-            }
-            helpText.text = LocScr.getHelpText(textId);
+            skipButton.SetActive(true);
         }
+        helpText.text = LocScr.getHelpText(textId);
     }
 
     /// <summary>
