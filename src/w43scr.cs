@@ -9,7 +9,7 @@ public class w43scr : MonoBehaviour
     public SpriteRenderer dnk, klet;
     float dist1, dist2;
     float needSize;
-    float shelf;
+    float size;
     bool flag = true;
     float alp=1;
     Color clr = Color.white;
@@ -26,7 +26,7 @@ public class w43scr : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-      shelf = Camera.main.orthographicSize;
+      size = Camera.main.orthographicSize;
     }
     void Update()
     {
@@ -41,78 +41,78 @@ public class w43scr : MonoBehaviour
         {
             if (dist1 < dist2)
             {
-                shelf += speed;
-                if (shelf >= needSize)
+                size += speed;
+                if (size >= needSize)
                 {
-                    shelf = needSize;
+                    size = needSize;
                     flag = false;
                     l.SetActive(true);
                     r.SetActive(true);
                     u.SetActive(true);
                 }
-                float dist1024 = shelf * Screen.width / Screen.height;
-                if (dist1024 > 0.2f && dist1024 < 0.45f) {
-                    alp = 1 - (dist1024-0.2f)/(0.25f);
+                float halfWidth = size * Screen.width / Screen.height;
+                if (halfWidth > 0.2f && halfWidth < 0.45f) {
+                    alp = 1 - (halfWidth-0.2f)/(0.25f);
                     clr.a = alp;
                     for (int i = 0; i < atoms.Length; i++)
                     {
                         atoms[i].color = clr;
                     }
                 }
-                if (dist1024 > 1f && dist1024 < 2.4f)
+                if (halfWidth > 1f && halfWidth < 2.4f)
                 {
-                    alp = 1-(dist1024 -1f)/(1.4f);
+                    alp = 1-(halfWidth -1f)/(1.4f);
                     clr.a = alp;
                     dnk.color = clr;
                 }
-                if (dist1024 > 5f && dist1024 < 9f)
+                if (halfWidth > 5f && halfWidth < 9f)
                 {
-                    alp = 1-(dist1024 - 5f) / (4f);
+                    alp = 1-(halfWidth - 5f) / (4f);
                     clr.a = alp;
                     klet.color = clr;
                 }
-                Camera.main.orthographicSize = shelf;
+                Camera.main.orthographicSize = size;
             }
             else if (dist1 > dist2)
             {
-                shelf -= speed;
-                if (shelf >= needSize)
+                size -= speed;
+                if (size >= needSize)
                 {
-                    shelf = needSize;
+                    size = needSize;
                     flag = false;
                     l.SetActive(true);
                     r.SetActive(true);
                     u.SetActive(true);
                 }
-                if (shelf < 0.1f / Screen.width * Screen.height)
+                if (size < 0.1f / Screen.width * Screen.height)
                 {
-                    shelf = 0.1f / Screen.width * Screen.height;
+                    size = 0.1f / Screen.width * Screen.height;
                 }
-                float dist1024 = shelf * Screen.width / Screen.height;
-                if (dist1024 > 0.2f && dist1024 < 0.45f)
+                float halfWidth = size * Screen.width / Screen.height;
+                if (halfWidth > 0.2f && halfWidth < 0.45f)
                 {
-                    alp = 1 - (dist1024 - 0.2f) / (0.25f);
+                    alp = 1 - (halfWidth - 0.2f) / (0.25f);
                     clr.a = alp;
                     for (int i = 0; i < atoms.Length; i++)
                     {
                         atoms[i].color = clr;
                     }
                 }
-                if (dist1024 > 1f && dist1024 < 2.4f)
+                if (halfWidth > 1f && halfWidth < 2.4f)
                 {
-                    alp = 1 - (dist1024 - 1f) / (1.4f);
+                    alp = 1 - (halfWidth - 1f) / (1.4f);
                     clr.a = alp;
                     dnk.color = clr;
                 }
-                if (dist1024 > 5f && dist1024 < 9f)
+                if (halfWidth > 5f && halfWidth < 9f)
                 {
-                    alp = 1 - (dist1024 - 5f) / (4f);
+                    alp = 1 - (halfWidth - 5f) / (4f);
                     clr.a = alp;
                     klet.color = clr;
                 }
-                Camera.main.orthographicSize = shelf;
+                Camera.main.orthographicSize = size;
             }
-            speed = shelf / 60;
+            speed = size / 60;
         }
         dist2 = dist1;
     }

@@ -4,7 +4,7 @@ public class w46scr : MonoBehaviour
 {
     public GameObject go, go2, go3;
     Transform tr;
-    float pos,alp;
+    float pos,newX;
     public TextMesh tm;
     bool flag,block,flag2,win,flag3;
     Vector3 vec,dvec;
@@ -23,10 +23,10 @@ public class w46scr : MonoBehaviour
         {
             if (win == true && pos == 2)
             {
-                alp = tr.position.x + speed * Time.deltaTime;
-                if (alp > -pos * 32)
+                newX = tr.position.x + speed * Time.deltaTime;
+                if (newX > -pos * 32)
                 {
-                    alp = -pos * 32;
+                    newX = -pos * 32;
                     block = false;
                     flag2 = false;
                     go3.SetActive(true);
@@ -34,10 +34,10 @@ public class w46scr : MonoBehaviour
             }
             else
             {
-                alp = tr.position.x - speed * Time.deltaTime;
-                if (alp < -pos * 32)
+                newX = tr.position.x - speed * Time.deltaTime;
+                if (newX < -pos * 32)
                 {
-                    alp = -pos * 32;
+                    newX = -pos * 32;
                     block = false;
                     flag2 = false;
                     if (pos == 3) { go2.SetActive(true); }
@@ -51,7 +51,7 @@ public class w46scr : MonoBehaviour
                         else
                         {
                             pos = -1;
-                            alp = -pos * 32;
+                            newX = -pos * 32;
                             go2.SetActive(false);
                         }
                        
@@ -63,7 +63,7 @@ public class w46scr : MonoBehaviour
                     }
                 }
             }
-            tr.position = new Vector3(alp, 0, 0);
+            tr.position = new Vector3(newX, 0, 0);
             return;
         }
         if(Input.GetMouseButtonDown(0))

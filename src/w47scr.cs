@@ -7,7 +7,7 @@ public class w47scr : refresher
     Vector3 vec;
     Rigidbody2D rb;
     bool block = true, flag2=true;
-    float speed = 4f,spd=10f, alp;
+    float speed = 4f,spd=10f, ang;
     Transform tr;
     void Awake()
     {
@@ -53,14 +53,14 @@ public class w47scr : refresher
         if (rb.velocity.x < -0.1f)
         {
             rb.velocity = new Vector2(-spd, rb.velocity.y);
-            alp += speed;
+            ang += speed;
         }
         if(rb.velocity.x > 0.1f)
         {
             rb.velocity = new Vector2(spd, rb.velocity.y);
-            alp -= speed;
+            ang -= speed;
         }
-        tr.rotation = Quaternion.Euler(new Vector3(0f, 0f, alp));
+        tr.rotation = Quaternion.Euler(new Vector3(0f, 0f, ang));
     }
     void OnCollisionEnter2D(Collision2D coll) { 
         if (coll.gameObject.name == "hero" && !block)

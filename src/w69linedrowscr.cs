@@ -198,8 +198,8 @@ public class w69linedrowscr : MonoBehaviour
 	/// <summary>
 	/// Returns the 2D Euclidean distance and ignores z.
 	/// </summary>
-	public float funcdist(Vector3 vvv,Vector3 www)
+	public float funcdist(Vector3 p1,Vector3 p2)
 	{
-		return Mathf.Sqrt((vvv.x-www.x)*(vvv.x-www.x)+(vvv.y-www.y)*(vvv.y-www.y));			
+		return Mathf.Sqrt((p1.x-p2.x)*(p1.x-p2.x)+(p1.y-p2.y)*(p1.y-p2.y));			
 	}
 }
